@@ -51,8 +51,9 @@ namespace UnityEngine {
 		// As in Unity, a component's Awake runs the first time its object is active.
 		public void SetActive(bool value){
 			activeSelf = value;
+			if (!value) return;
 			foreach (Component component in components)
-				if (value && !component.awake)
+				if (!component.awake)
 				{
 					component.awake = true;
 					Call(component, "Awake");
@@ -61,8 +62,9 @@ namespace UnityEngine {
 
 		// Calls the named method on each component, whatever its access; inactive objects get none.
 		public void SendMessage(string methodName){
+			if (!activeSelf) return;
 			foreach (Component component in components)
-				if (activeSelf) Call(component, methodName);
+				Call(component, methodName);
 		}
 
 		static void Call(Component component, string methodName){
