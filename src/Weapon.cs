@@ -13,13 +13,13 @@ public class Weapon : MonoBehaviour {
 	public GameObject redEffect;
 	
 	UI2DSprite gunSprite;
-	Main gs;
+	Main main;
 	// Use this for initialization
 	void Awake () {
 		// SetColor calls need this UI2DSprite on the same object. Main.Instance must already be
 		// set.
 		gunSprite = GetComponent<UI2DSprite>();
-		gs = Main.Instance;
+		main = Main.Instance;
 	}
 	
 	void Start () {
